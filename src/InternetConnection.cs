@@ -1,0 +1,23 @@
+namespace Updater.CustomClasses
+{
+    using Updater;
+    using Updater.CustomClasses;
+    using Maintener.CustomClasses;
+    using System.Net.NetworkInformation;
+
+    public static class InternetConnection
+    {
+        public static PingReply Check()
+        {
+            Log.WriteLine("Проверка интернет коннекта");
+            Ping pinger = new Ping();
+
+            string pingurl = "google.com";
+            byte[] buffer = new byte[32];
+            int timeout = 1000;
+            PingOptions pingOptions = new PingOptions();
+            
+            return pinger.Send(pingurl, timeout, buffer, pingOptions);
+        }
+    }
+}
