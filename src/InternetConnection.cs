@@ -12,7 +12,7 @@ namespace Updater.CustomClasses
             Log.WriteLine("Проверка интернет коннекта");
             Ping pinger = new Ping();
 
-            string pingurl = "google.com";
+            string pingurl = Updater.Properties.Settings.Default.PingUrl;
             byte[] buffer = new byte[32];
             int timeout = 1000;
             PingOptions pingOptions = new PingOptions();

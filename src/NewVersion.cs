@@ -19,7 +19,7 @@ namespace Updater.CustomClasses
 
                 String dir;
                 if(Debugger.IsAttached) dir = @"..\..\..\Updater\bin\Debug";
-                else dir = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
+                else dir = Path.GetDirectoryName(typeof(NewVersion).Assembly.Location);
                 
                 FileVersionInfo fv = FileVersionInfo.GetVersionInfo(dir + @"\Update.exe");
                 String privateSuffix = "." + fv.FilePrivatePart.ToString();
@@ -31,7 +31,7 @@ namespace Updater.CustomClasses
                 if (InternetConnection.Check().Status == System.Net.NetworkInformation.IPStatus.Success)
                 {
                     Log.WriteLine("Проверка наличия новой версии");
-                    using (XmlReader reader = XmlReader.Create("http://updates.example/Update.xml"))
+                    using (XmlReader reader = XmlReader.Create(Updater.Properties.Settings.Default.UpdateUrl))
                     {
                         while (reader.Read())
                         {
