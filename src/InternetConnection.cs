@@ -17,7 +17,8 @@ namespace Updater.CustomClasses
             int timeout = 1000;
             PingOptions pingOptions = new PingOptions();
             
-            return pinger.Send(pingurl, timeout, buffer, pingOptions);
+            using (pinger)
+                return pinger.Send(pingurl, timeout, buffer, pingOptions);
         }
     }
 }
