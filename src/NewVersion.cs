@@ -1,7 +1,5 @@
 namespace Updater.CustomClasses
 {
-    using Updater;
-    using Updater.CustomClasses;
     using Maintener.CustomClasses;
     using System;
     using System.Diagnostics;
