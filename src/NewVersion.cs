@@ -38,7 +38,7 @@ namespace Updater.CustomClasses
                                 //return only when you have START tag
                                 if (reader.Name == "version")
                                 {
-                                    bool b = reader.Read();
+                                    reader.Read();
                                     App.versionFromWeb = reader.Value;
                                     Log.WriteLine("Версия из обнов. сервера: " + App.versionFromWeb);
                                 }
@@ -48,7 +48,7 @@ namespace Updater.CustomClasses
                                 //return only when you have START tag
                                 if (reader.Name == "file")
                                 {
-                                    bool b = reader.Read();
+                                    reader.Read();
                                     App.file = reader.Value;
                                 }
                             }
